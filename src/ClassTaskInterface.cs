@@ -469,19 +469,12 @@ namespace RS08Application
                                 binaryAddr += len2;
                                 binaryLen  -= len2;
                                 binaryIdx  += len2;
-                                float accLen = binaryAddr;
-                                float binAddr = fileBinaries.binaryData[i].address;
-                                float binLen = fileBinaries.binaryData[i].binary.Length;
-                                // Percent is measured from the distance covered since the image's
-                                // start address. For 600 bytes after the second chunk: 512 / 600 *
-                                // 100 = 85.
-                                float accPercent = (accLen - binAddr) / binLen * 100;
-                                statusData.percent = (int)accPercent;
-                                // Truncation can leave the last step at 99, so 99 is shown as 100.
-                                if (statusData.percent == 99)
-                                {
-                                    statusData.percent = 100;
-                                }
+                                ulong accLen = binaryAddr - fileBinaries.binaryData[i].address;
+                                ulong binLen = (ulong)fileBinaries.binaryData[i].binary.Length;
+                                // Percent is measured in integers from the distance covered since
+                                // the image's start address, so the last chunk gives exactly 100.
+                                // For 600 bytes after the second chunk: 512 * 100 / 600 = 85.
+                                statusData.percent = (int)(accLen * 100 / binLen);
                                 bgWorker.ReportProgress(REPORT_STATUS, statusData);
                             }
                             if (error == true)
