@@ -12,7 +12,7 @@ namespace RS08Application
         /// <summary>
         /// Starts true so nothing is written to the meter before the first poll has filled the
         /// controls. Each poll sets it again while it writes the controls, because setting a
-        /// NumericUpDown's Text raises ValueChanged, and those handlers would otherwise send the
+        /// NumericUpDown's Value raises ValueChanged, and those handlers would otherwise send the
         /// value just read straight back to the meter.
         /// </summary>
         private bool alterandoValores = true;
@@ -64,13 +64,15 @@ namespace RS08Application
                 txtVC.Text = String.Format("{0:D}", registers[(int)ClassData.RegisterMap.REG_TENSAO_C]   );
                 txtIC.Text = String.Format("{0:D}", registers[(int)ClassData.RegisterMap.REG_CORRENTE_C]  ) ;
 
-                dwupFQ.Text = String.Format("{0:D}", registers[(int)ClassData.RegisterMap.REG_AJUSTE_FQ]    );
-                dwupVA.Text = String.Format("{0:D}", registers[(int)ClassData.RegisterMap.REG_GANHO_TENSAO_A] );
-                dwupIA.Text = String.Format("{0:D}", registers[(int)ClassData.RegisterMap.REG_GANHO_CORRENTE_A]);
-                dwupVB.Text = String.Format("{0:D}", registers[(int)ClassData.RegisterMap.REG_GANHO_TENSAO_B] );
-                dwupIB.Text = String.Format("{0:D}", registers[(int)ClassData.RegisterMap.REG_GANHO_CORRENTE_B]);
-                dwupVC.Text = String.Format("{0:D}", registers[(int)ClassData.RegisterMap.REG_GANHO_TENSAO_C] );
-                dwupIC.Text = String.Format("{0:D}", registers[(int)ClassData.RegisterMap.REG_GANHO_CORRENTE_C]);
+                // The spinners take their registers as Value, which Mono leaves unchanged when
+                // only Text is set. REG_AJUSTE_FQ is signed, in two's complement.
+                dwupFQ.Value = (short)registers[(int)ClassData.RegisterMap.REG_AJUSTE_FQ];
+                dwupVA.Value = registers[(int)ClassData.RegisterMap.REG_GANHO_TENSAO_A];
+                dwupIA.Value = registers[(int)ClassData.RegisterMap.REG_GANHO_CORRENTE_A];
+                dwupVB.Value = registers[(int)ClassData.RegisterMap.REG_GANHO_TENSAO_B];
+                dwupIB.Value = registers[(int)ClassData.RegisterMap.REG_GANHO_CORRENTE_B];
+                dwupVC.Value = registers[(int)ClassData.RegisterMap.REG_GANHO_TENSAO_C];
+                dwupIC.Value = registers[(int)ClassData.RegisterMap.REG_GANHO_CORRENTE_C];
 
                 txtOfsetVA.Text = String.Format("{0:D}", registers[(int)ClassData.RegisterMap.REG_OFFSET_VA]);
                 txtOfsetIA.Text = String.Format("{0:D}", registers[(int)ClassData.RegisterMap.REG_OFFSET_IA]);
@@ -237,7 +239,7 @@ namespace RS08Application
             if (values[2] > 1)
             {
                 MessageBox.Show("STOP: ONE", "ALERTA", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                values[2] = 1;
+                values[2] = 0;
             }
             // The stop-bit combo index is 0 for ONE and 1 for TWO, but the register holds 1 or 2,
             // so the index is shifted up by one.
@@ -282,17 +284,17 @@ namespace RS08Application
             }
 
             values[1] = (ushort)cbFaseTCA.SelectedIndex;
-            // Any index other than 0 is stored as 1 (INVERTE), and 0 or -1 with no selection is
+            // Any index above 0 is stored as 1 (INVERTE), and 0 or -1 with no selection is
             // stored as 0 (NORMAL).
-            if (values[1] >= 1) values[1] = 1;
+            if (cbFaseTCA.SelectedIndex >= 1) values[1] = 1;
             else values[1] = 0;
 
             values[2] = (ushort)cbFaseTCB.SelectedIndex;
-            if (values[2] >= 1) values[2] = 1;
+            if (cbFaseTCB.SelectedIndex >= 1) values[2] = 1;
             else values[2] = 0;
 
             values[3] = (ushort)cbFaseTCC.SelectedIndex;
-            if (values[3] >= 1) values[3] = 1;
+            if (cbFaseTCC.SelectedIndex >= 1) values[3] = 1;
             else values[3] = 0;
 
             // Writes the TC ratio, then the phase flags for A, B and C, to four consecutive

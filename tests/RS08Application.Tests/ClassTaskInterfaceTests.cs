@@ -10,13 +10,13 @@ namespace RS08Application.Tests
     /// The main window's jobs through ClassTaskInterface against the stand-in, with the callbacks
     /// on a window thread, as frmXMain has them.
     /// </summary>
-    [Collection("RS08")]
     public class ClassTaskInterfaceTests : IDisposable
     {
+        private readonly DeviceFixture device = new DeviceFixture();
         private readonly ClassTaskInterface task = new ClassTaskInterface();
         private readonly List<string> fails = new List<string>();
 
-        public ClassTaskInterfaceTests(DeviceFixture device)
+        public ClassTaskInterfaceTests()
         {
             ClassData.MainData.commType       = ClassData.CommType.COMM_TYPE_SERIAL;
             ClassData.MainData.serialPort     = device.port;
@@ -29,6 +29,7 @@ namespace RS08Application.Tests
         public void Dispose()
         {
             task.stop();
+            device.Dispose();
         }
 
         private void Start()

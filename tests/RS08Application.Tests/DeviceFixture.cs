@@ -1,26 +1,31 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
-// The tests share the static ClassData.MainData, one stand-in device and one X display.
+// The tests share the static ClassData.MainData and one X display.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace RS08Application.Tests
 {
     /// <summary>
-    /// Starts a socat pty pair and the RS08 stand-in (stubs/rs08_device.py) on its device end;
-    /// the program's end is <see cref="port"/>. Stops both when the collection is done.
+    /// Starts a socat pty pair, the program's end at <see cref="port"/>, and, unless told not to,
+    /// the RS08 stand-in (stubs/rs08_device.py) on the other end, <see cref="port"/>-dev. Each
+    /// test takes a fresh one, so the device's registers start from stubs/rs08-registers.txt.
     /// </summary>
     public class DeviceFixture : IDisposable
     {
-        public readonly string port = Path.Combine(Path.GetTempPath(), "ttyRS08-test-" + Process.GetCurrentProcess().Id);
+        private static int count;
+        public readonly string port = Path.Combine(Path.GetTempPath(),
+            "ttyRS08-test-" + Process.GetCurrentProcess().Id + "-" + Interlocked.Increment(ref count));
         private readonly Process socat;
         private readonly Process device;
 
-        public DeviceFixture()
+        public DeviceFixture(bool withDevice = true)
         {
             string stubs = AppDomain.CurrentDomain.BaseDirectory;
             while (!File.Exists(Path.Combine(stubs, "stubs", "rs08_device.py")))
@@ -29,6 +34,8 @@ namespace RS08Application.Tests
                 "pty,raw,echo=0,link=" + port + " pty,raw,echo=0,link=" + port + "-dev") { UseShellExecute = false });
             while (!File.Exists(port + "-dev"))
                 Thread.Sleep(50);
+            if (!withDevice)
+                return;
             device = Process.Start(new ProcessStartInfo("python3",
                 "\"" + Path.Combine(stubs, "stubs", "rs08_device.py") + "\" " + port + "-dev") { UseShellExecute = false });
             // The device flushes its input when it sets the line raw, so nothing is sent before.
@@ -37,14 +44,10 @@ namespace RS08Application.Tests
 
         public void Dispose()
         {
-            device.Kill();
+            if (device != null)
+                device.Kill();
             socat.Kill();
         }
-    }
-
-    [CollectionDefinition("RS08")]
-    public class DeviceCollection : ICollectionFixture<DeviceFixture>
-    {
     }
 
     public static class Ui
@@ -78,6 +81,30 @@ namespace RS08Application.Tests
                 Application.DoEvents();
                 Thread.Sleep(10);
             }
+        }
+
+        /// <summary>Presses button and closes each MessageBox it opens; gives their captions.</summary>
+        public static List<string> Click(Button button)
+        {
+            List<string> captions = new List<string>();
+            using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer())
+            {
+                timer.Interval = 50;
+                timer.Tick += delegate
+                {
+                    foreach (Form open in Application.OpenForms.Cast<Form>().ToArray())
+                    {
+                        if (open.GetType().Name == "MessageBoxForm")
+                        {
+                            captions.Add(open.Text);
+                            open.Close();
+                        }
+                    }
+                };
+                timer.Start();
+                button.PerformClick();
+            }
+            return captions;
         }
     }
 }
