@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.IO.Ports;
 using Xunit;
 
 namespace RS08Application.Tests
@@ -18,12 +17,7 @@ namespace RS08Application.Tests
 
         public ClassTaskInterfaceTests()
         {
-            ClassData.MainData.commType       = ClassData.CommType.COMM_TYPE_SERIAL;
-            ClassData.MainData.serialPort     = device.port;
-            ClassData.MainData.serialBaudRate = 9600;
-            ClassData.MainData.serialParity   = Parity.None;
-            ClassData.MainData.serialStopBits = StopBits.One;
-            ClassData.MainData.modbusDeviceID = 1;
+            device.SetMainData();
         }
 
         public void Dispose()

@@ -13,12 +13,7 @@ namespace RS08Application.Tests
             {
                 Ui.Run(delegate ()
                 {
-                    ClassData.MainData.commType       = ClassData.CommType.COMM_TYPE_SERIAL;
-                    ClassData.MainData.serialPort     = line.port;
-                    ClassData.MainData.serialBaudRate = 9600;
-                    ClassData.MainData.serialParity   = Parity.None;
-                    ClassData.MainData.serialStopBits = StopBits.One;
-                    ClassData.MainData.modbusDeviceID = 1;
+                    line.SetMainData();
                     far.Open();
                     ClassTaskModbus modbus = new ClassTaskModbus();
                     int fails = 0, sets = 0;

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.IO.Ports;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
@@ -40,6 +41,17 @@ namespace RS08Application.Tests
                 "\"" + Path.Combine(stubs, "stubs", "rs08_device.py") + "\" " + port + "-dev") { UseShellExecute = false });
             // The device flushes its input when it sets the line raw, so nothing is sent before.
             Thread.Sleep(1000);
+        }
+
+        /// <summary>Sets ClassData.MainData as the main window sets it for this port.</summary>
+        public void SetMainData()
+        {
+            ClassData.MainData.commType       = ClassData.CommType.COMM_TYPE_SERIAL;
+            ClassData.MainData.serialPort     = port;
+            ClassData.MainData.serialBaudRate = 9600;
+            ClassData.MainData.serialParity   = Parity.None;
+            ClassData.MainData.serialStopBits = StopBits.One;
+            ClassData.MainData.modbusDeviceID = 1;
         }
 
         public void Dispose()

@@ -1,7 +1,6 @@
 using System;
 using System.Diagnostics;
 using System.Drawing;
-using System.IO.Ports;
 using System.Windows.Forms;
 using Xunit;
 
@@ -17,12 +16,7 @@ namespace RS08Application.Tests
 
         public frmConfigurationTests()
         {
-            ClassData.MainData.commType       = ClassData.CommType.COMM_TYPE_SERIAL;
-            ClassData.MainData.serialPort     = device.port;
-            ClassData.MainData.serialBaudRate = 9600;
-            ClassData.MainData.serialParity   = Parity.None;
-            ClassData.MainData.serialStopBits = StopBits.One;
-            ClassData.MainData.modbusDeviceID = 1;
+            device.SetMainData();
         }
 
         public void Dispose()
