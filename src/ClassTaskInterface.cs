@@ -88,6 +88,14 @@ namespace RS08Application
             {
 
             }
+            /// <summary>
+            /// Each report carries its own copy, because the worker goes on changing statusData
+            /// while the UI thread reads the report.
+            /// </summary>
+            public StatusData copy()
+            {
+                return (StatusData)MemberwiseClone();
+            }
         };
 
         /*---------------------------------------------------------------------------------------*/
@@ -410,7 +418,7 @@ namespace RS08Application
                         statusData.percent     = 0;
                         statusData.binaryAddr  = 0;
                         statusData.writingNum  = 0;
-                        bgWorker.ReportProgress(REPORT_STATUS, statusData);
+                        bgWorker.ReportProgress(REPORT_STATUS, statusData.copy());
 
                         for (int i = 0; i < fileBinaries.binaryData.Count; i++)
                         {
@@ -422,7 +430,7 @@ namespace RS08Application
                             statusData.binaryAddr  = fileBinaries.binaryData[i].address;
                             statusData.binaryLen   = (uint)fileBinaries.binaryData[i].binary.Length;
                             statusData.writingNum  = i + 1;
-                            bgWorker.ReportProgress(REPORT_STATUS, statusData);
+                            bgWorker.ReportProgress(REPORT_STATUS, statusData.copy());
 
                             // Each image is sent in chunks of at most 256 bytes. A 600-byte image
                             // goes as 256, 256 and 88.
@@ -475,7 +483,7 @@ namespace RS08Application
                                 // the image's start address, so the last chunk gives exactly 100.
                                 // For 600 bytes after the second chunk: 512 * 100 / 600 = 85.
                                 statusData.percent = (int)(accLen * 100 / binLen);
-                                bgWorker.ReportProgress(REPORT_STATUS, statusData);
+                                bgWorker.ReportProgress(REPORT_STATUS, statusData.copy());
                             }
                             if (error == true)
                             {
@@ -517,17 +525,6 @@ namespace RS08Application
                                 error = true;
                                 break;
                             }
-
-                            // A restart command is sent without waiting for a reply. The 100 ms
-                            // pause gives the device time to take it before success is reported.
-                            buffer[0] = 0xA1;
-                            crc       = calculateCRC(buffer, 0, 1);
-                            buffer[1] = crc;
-                            uart.Write(buffer, 0, 2);
-
-                            System.Threading.Thread.Sleep(100);
-
-                            bgWorker.ReportProgress(REPORT_SUCCESS);
                         }
 
                         // The error flag is cleared here so a failed write does not leak into the
@@ -537,6 +534,18 @@ namespace RS08Application
                             error = false;
                             continue;
                         }
+
+                        // Once every image has passed its check, a restart command is sent without
+                        // waiting for a reply. The 100 ms pause gives the device time to take it
+                        // before success is reported.
+                        buffer[0] = 0xA1;
+                        crc       = calculateCRC(buffer, 0, 1);
+                        buffer[1] = crc;
+                        uart.Write(buffer, 0, 2);
+
+                        System.Threading.Thread.Sleep(100);
+
+                        bgWorker.ReportProgress(REPORT_SUCCESS);
                     }
                     // Status read: the identity query (0xA0) is followed by the system query
                     // (0xB0). Both replies must pass their length and checksum checks before
@@ -629,10 +638,10 @@ namespace RS08Application
                         bgWorker.ReportProgress(REPORT_RESTART);
                     }
                 }
-                catch
+                catch (Exception ex)
                 {
                     error = false;
-                    bgWorker.ReportProgress(REPORT_FAIL);
+                    bgWorker.ReportProgress(REPORT_FAIL, ex.Message);
                 }
             }
 

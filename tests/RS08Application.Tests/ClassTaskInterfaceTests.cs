@@ -14,6 +14,7 @@ namespace RS08Application.Tests
         private readonly DeviceFixture device = new DeviceFixture();
         private readonly ClassTaskInterface task = new ClassTaskInterface();
         private readonly List<string> fails = new List<string>();
+        private int successes;
 
         public ClassTaskInterfaceTests()
         {
@@ -42,12 +43,11 @@ namespace RS08Application.Tests
 
         private string Write(string file, List<int[]> status)
         {
-            int successes = 0;
             Assert.True(task.writeFlash(file, delegate () { successes++; }, delegate (ClassTaskInterface.StatusData data)
             {
                 status.Add(new int[] { data.writingNum, data.binariesNum, (int)data.binaryAddr, (int)data.binaryLen, data.percent });
             }));
-            Ui.Pump(() => fails.Count > 0 || (status.Count > 0 && successes == status[0][1]));
+            Ui.Pump(() => fails.Count > 0 || successes > 0);
             return fails.Count > 0 ? fails[0] : null;
         }
 
@@ -72,7 +72,7 @@ namespace RS08Application.Tests
         }
 
         [Fact]
-        public void WriteFlashSendsEachImageOfTheDeviceTypeToOneHundredPercent()
+        public void WriteFlashSendsEachImageOfTheDeviceTypeToOneHundredPercentThenRestartsOnce()
         {
             Ui.Run(delegate ()
             {
@@ -86,9 +86,10 @@ namespace RS08Application.Tests
                 Start();
 
                 Assert.Null(Write(file, status));
+                // The status read waits behind the rest of the write.
+                Assert.Equal(1, Read().sysSoftwareRstCnt);
+                Assert.Equal(1, successes);
 
-                // The count-only first report shares its object with the first image's reports,
-                // so the window may see it already on image 1.
                 List<int[]> firstImage = status.FindAll(s => s[0] == 1), secondImage = status.FindAll(s => s[0] == 2);
                 Assert.Equal(new int[] { 1, 2, 0x08004000, 600, 0 }, firstImage[0]);
                 Assert.Equal(new int[] { 1, 2, 0x08004000, 600, 100 }, firstImage[firstImage.Count - 1]);
