@@ -217,9 +217,10 @@ namespace RS08Application
             ushort[] values = new ushort[4];
             ushort addr;
 
-            values[0] = ushort.Parse(cbBaud.Text);
-            // Values above 57600 are replaced with 9600. Lower values that are not in the list are
-            // sent unchanged.
+            if (!ushort.TryParse(cbBaud.Text, out values[0])) values[0] = ushort.MaxValue;
+            // Values above 57600, and text that is not a number from 0 to 65535, such as 115200 or
+            // an empty box, are replaced with 9600. Lower values that are not in the list are sent
+            // unchanged.
             if (values[0] > 57600)
             {
                 MessageBox.Show("BAUD: 9600", "ALERTA", MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -245,8 +246,9 @@ namespace RS08Application
             // so the index is shifted up by one.
             values[2]++; 
 
-            values[3] = ushort.Parse(cbDevId.Text);
-            // Device ids outside 1..254 are replaced with 1, and the user is warned.
+            ushort.TryParse(cbDevId.Text, out values[3]);
+            // Device ids outside 1..254, and text that is not a number, which reads as 0, are
+            // replaced with 1, and the user is warned.
             if( values[3] < 1 || values[3] > 254 )
             {
                 MessageBox.Show("MODBUS ID: 1", "ALERTA", MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -274,9 +276,10 @@ namespace RS08Application
             ushort[] values = new ushort[4];
             ushort addr;
 
-            values[0] = ushort.Parse(txtRelacaoTC.Text);
-            // A ratio outside 20..400 aborts the save without writing anything, unlike the serial
-            // settings, which are replaced with defaults.
+            ushort.TryParse(txtRelacaoTC.Text, out values[0]);
+            // A ratio outside 20..400, or text that is not a number, which reads as 0, aborts the
+            // save without writing anything, unlike the serial settings, which are replaced with
+            // defaults.
             if (values[0] < 20 || values[0] > 400)
             {
                 MessageBox.Show("RELAÇÃO TC: valores entre 20 e 400", "ERRO", MessageBoxButtons.OK, MessageBoxIcon.Error);

@@ -116,6 +116,18 @@ namespace RS08Application.Tests
                 ushort[] registers = Registers();
 
                 Assert.Equal(new ushort[] { 19200, 2, 1, 7, 1 }, new ArraySegment<ushort>(registers, (int)ClassData.RegisterMap.REG_BAUDRATE, 5));
+
+                // A baud above 65535 and an empty id: the window warns and writes 9600 and 1.
+                WithWindow(delegate (frmConfiguration form)
+                {
+                    Find<ComboBox>(form, "cbBaud").Text = "115200";
+                    Find<TextBox>(form, "cbDevId").Text = "";
+                    Assert.Equal(new[] { "ALERTA", "ALERTA" }, Ui.Click(Find<Button>(form, "btnSalvarSERIAL")));
+                    Polls(form, 3);
+                });
+                registers = Registers();
+
+                Assert.Equal(new ushort[] { 9600, 2, 1, 1, 1 }, new ArraySegment<ushort>(registers, (int)ClassData.RegisterMap.REG_BAUDRATE, 5));
             });
         }
 
@@ -127,6 +139,8 @@ namespace RS08Application.Tests
                 WithWindow(delegate (frmConfiguration form)
                 {
                     Find<TextBox>(form, "txtRelacaoTC").Text = "500";
+                    Assert.Equal(new[] { "ERRO" }, Ui.Click(Find<Button>(form, "btnSalvarTC")));
+                    Find<TextBox>(form, "txtRelacaoTC").Text = "";
                     Assert.Equal(new[] { "ERRO" }, Ui.Click(Find<Button>(form, "btnSalvarTC")));
 
                     Find<TextBox>(form, "txtRelacaoTC").Text = "250";
