@@ -337,8 +337,9 @@ namespace RS08Application
         /*---------------------------------------------------------------------------------------*/
         private void serialTask()
         {
-            // 256 bytes holds the largest reply read here, 205 bytes for 100 registers.
-            byte[]     auxBuffer   = new byte[256];
+            // 259 bytes holds the largest write frame, 9 + 2 bytes for each of 125 values, and the
+            // largest reply read here, 205 bytes for 100 registers.
+            byte[]     auxBuffer   = new byte[259];
             // 140 entries cover the two blocks read, 0 to 99 and 100 to 139.
             ushort[]   auxRegisters = new ushort[140];
             SerialPort uart        = null;
@@ -474,9 +475,9 @@ namespace RS08Application
                             bgWorker.ReportProgress(REPORT_FAIL);
                             continue;
                         }
-                        // The same array is reused for every read. Receivers see it overwritten by
-                        // the next read.
-                        bgWorker.ReportProgress(REPORT_GET, auxRegisters);
+                        // The same array is reused for every read, so receivers get a copy that
+                        // the next read does not overwrite.
+                        bgWorker.ReportProgress(REPORT_GET, auxRegisters.Clone());
                     }
                 }
                 catch
