@@ -60,7 +60,7 @@ namespace RS08Application
             /// becomes -2.
             /// </summary>
             public   short sysExceptionNumber;
-            public uint    sysStackPinterAddr;
+            public uint    sysStackPointerAddr;
             public uint    sysExecutionAddr;
             public ReadData()
             {
@@ -618,7 +618,7 @@ namespace RS08Application
                             readData.sysExceptionNumber   = (short)(buffer[9] | 0xff00);
                         }
                         // Stack pointer in bytes 10 to 13 and execution address in bytes 14 to 17.
-                        readData.sysStackPinterAddr   = ClassUtilsCopy.bytesToUint32(buffer, 10);
+                        readData.sysStackPointerAddr  = ClassUtilsCopy.bytesToUint32(buffer, 10);
                         readData.sysExecutionAddr     = ClassUtilsCopy.bytesToUint32(buffer, 14);
 
                         bgWorker.ReportProgress(REPORT_READ, readData);

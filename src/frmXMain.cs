@@ -90,7 +90,7 @@ namespace RS08Application
                     data.sysIWatchdogRstCnt.ToString(), data.sysPORPDRRstCnt.ToString(),
                     data.sysDevMode.ToString(), data.sysResetReason.ToString(),
                     data.sysExceptionNumber.ToString(),
-                    String.Format("0x{0:X8}", data.sysStackPinterAddr),
+                    String.Format("0x{0:X8}", data.sysStackPointerAddr),
                     String.Format("0x{0:X8}", data.sysExecutionAddr),
                     data.sysLowPowerRstCnt.ToString(), data.sysOptionByteRstCnt.ToString(), "" };
                 string texto = "";

@@ -66,7 +66,7 @@ namespace RS08Application.Tests
                 Assert.Equal(1, data.sysDevMode);
                 Assert.Equal(1, data.sysPORPDRRstCnt);
                 Assert.Equal(-13, data.sysExceptionNumber);
-                Assert.Equal(0x20004FE0u, data.sysStackPinterAddr);
+                Assert.Equal(0x20004FE0u, data.sysStackPointerAddr);
                 Assert.Equal(0x08004A6Cu, data.sysExecutionAddr);
             });
         }
