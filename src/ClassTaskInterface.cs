@@ -436,18 +436,18 @@ namespace RS08Application
                             // goes as 256, 256 and 88.
                             while (binaryLen > 0)
                             {
-                                uint len2 = (256 < binaryLen) ? 256 : binaryLen;
+                                uint chunkLen = (256 < binaryLen) ? 256 : binaryLen;
 
                                 // Chunk frame: 0xA2, 4-byte target address, 4-byte length, data,
-                                // then a checksum over all earlier bytes. The total is len2 + 10
-                                // bytes.
+                                // then a checksum over all earlier bytes. The total is chunkLen
+                                // + 10 bytes.
                                 buffer[0] = 0xA2;
                                 ClassUtilsCopy.uint32ToBytes(buffer, 1, binaryAddr);
-                                ClassUtilsCopy.uint32ToBytes(buffer, 5, len2);
-                                ClassUtilsCopy.bytesToBytes(buffer, 9, binaryData, (int)binaryIdx, (int)len2);
-                                crc = calculateCRC(buffer, 0, (int)len2 + 9);
-                                buffer[len2 + 9] = crc;
-                                uart.Write(buffer, 0, (int)(len2 + 10));
+                                ClassUtilsCopy.uint32ToBytes(buffer, 5, chunkLen);
+                                ClassUtilsCopy.bytesToBytes(buffer, 9, binaryData, (int)binaryIdx, (int)chunkLen);
+                                crc = calculateCRC(buffer, 0, (int)chunkLen + 9);
+                                buffer[chunkLen + 9] = crc;
+                                uart.Write(buffer, 0, (int)(chunkLen + 10));
                                 waitSerialBytesTimeout(uart, 10);
                                 len = uart.Read(buffer, 0, buffer.Length);
                                 // Each chunk is acknowledged with 3 bytes: echo, status, checksum.
@@ -474,9 +474,9 @@ namespace RS08Application
 
                                 // Address, remaining length and source index all advance together,
                                 // so the next chunk continues exactly where this one ended.
-                                binaryAddr += len2;
-                                binaryLen  -= len2;
-                                binaryIdx  += len2;
+                                binaryAddr += chunkLen;
+                                binaryLen  -= chunkLen;
+                                binaryIdx  += chunkLen;
                                 ulong accLen = binaryAddr - fileBinaries.binaryData[i].address;
                                 ulong binLen = (ulong)fileBinaries.binaryData[i].binary.Length;
                                 // Percent is measured in integers from the distance covered since
@@ -601,17 +601,17 @@ namespace RS08Application
                         readData.sysResetReason       = (ushort)((buffer[2] >> 4) & 0x0f);
                         // Bytes 3 to 8 are one-byte reset counters, in the order of the fields
                         // below.
-                        readData.sysSoftwareRstCnt    = (ushort)buffer[3];
-                        readData.sysWWatchdogRstCnt   = (ushort)buffer[4];
-                        readData.sysIWatchdogRstCnt   = (ushort)buffer[5];
-                        readData.sysPORPDRRstCnt      = (ushort)buffer[6];
-                        readData.sysLowPowerRstCnt    = (ushort)buffer[7];
-                        readData.sysOptionByteRstCnt  = (ushort)buffer[8];
+                        readData.sysSoftwareRstCnt    = buffer[3];
+                        readData.sysWWatchdogRstCnt   = buffer[4];
+                        readData.sysIWatchdogRstCnt   = buffer[5];
+                        readData.sysPORPDRRstCnt      = buffer[6];
+                        readData.sysLowPowerRstCnt    = buffer[7];
+                        readData.sysOptionByteRstCnt  = buffer[8];
                         // Byte 9 is a signed 8-bit exception number, so its top bit is copied into
                         // the upper byte.
                         if((buffer[9]&0x80)==0)
                         {
-                            readData.sysExceptionNumber   = (short)buffer[9];
+                            readData.sysExceptionNumber   = buffer[9];
                         }
                         else
                         {
