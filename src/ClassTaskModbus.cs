@@ -222,7 +222,7 @@ namespace RS08Application
         private int createModbusF03Packet(byte[] buffer, byte id, ushort addr, ushort count)
         {
             /*| ID | F3 | HIGH ADDR | LOW ADDR | HIGH COUNT | LOW COUNT | LOW CRC | HIGH CRC |*/
-            ushort aux = 0;
+            ushort crc = 0;
             // Address and count are big-endian, as Modbus requires. The CRC that follows goes low
             // byte first.
             buffer[0] = id;
@@ -231,9 +231,9 @@ namespace RS08Application
             buffer[3] = (byte)((addr >> 0) & 0xFF);
             buffer[4] = (byte)((count >> 8) & 0xFF);
             buffer[5] = (byte)((count >> 0) & 0xFF);
-            aux = calculateCRC(buffer, 0, 6);
-            buffer[6] = ((byte)((aux >> 0) & 0xFF));
-            buffer[7] = ((byte)((aux >> 8) & 0xFF));
+            crc = calculateCRC(buffer, 0, 6);
+            buffer[6] = (byte)((crc >> 0) & 0xFF);
+            buffer[7] = (byte)((crc >> 8) & 0xFF);
             return 8;
         }
         /*---------------------------------------------------------------------------------------*/
@@ -244,7 +244,7 @@ namespace RS08Application
         private int createModbusF06Packet(byte[] buffer, byte id, ushort addr, ushort value)
         {
             /*| ID | F6 | HIGH ADDR | LOW ADDR | HIGH VALUE | LOW VALUE | LOW CRC | HIGH CRC |*/
-            ushort aux = 0;
+            ushort crc = 0;
             // Function 06 writes one register. The same layout is used, with the value in place of
             // the count.
             buffer[0] = id;
@@ -253,9 +253,9 @@ namespace RS08Application
             buffer[3] = (byte)((addr >> 0) & 0xFF);
             buffer[4] = (byte)((value >> 8) & 0xFF);
             buffer[5] = (byte)((value >> 0) & 0xFF);
-            aux = calculateCRC(buffer, 0, 6);
-            buffer[6] = ((byte)((aux >> 0) & 0xFF));
-            buffer[7] = ((byte)((aux >> 8) & 0xFF));
+            crc = calculateCRC(buffer, 0, 6);
+            buffer[6] = (byte)((crc >> 0) & 0xFF);
+            buffer[7] = (byte)((crc >> 8) & 0xFF);
             return 8;
         }
         /// <summary>
@@ -398,7 +398,7 @@ namespace RS08Application
                             auxBuffer[5] = (byte)((slaveCount >> 0) & 0xFF);
                             // The byte count comes from the array length, not from slaveCount. The
                             // two are expected to agree.
-                            auxBuffer[6] = (byte)(((slaveRegs.Length * 2)) & 0xFF);
+                            auxBuffer[6] = (byte)((slaveRegs.Length * 2) & 0xFF);
                             for(int i=0;i< slaveRegs.Length;i++)
                             {
                                 auxBuffer[7 + bufp] = (byte)((slaveRegs[i] >> 8) & 0xFF);
@@ -409,7 +409,7 @@ namespace RS08Application
                             crc = calculateCRC(auxBuffer, 0, 7 + bufp);
                             auxBuffer[7 + bufp] = (byte)((crc >> 0) & 0xFF);
                             auxBuffer[8 + bufp] = (byte)((crc >> 8) & 0xFF);
-                            uart.Write(auxBuffer, 0, (9 + bufp));
+                            uart.Write(auxBuffer, 0, 9 + bufp);
                             waitSerialBytesTimeout(uart, 10);
                             len = uart.Read(auxBuffer, 0, auxBuffer.Length);
                             // A function 16 acknowledgment is 8 bytes: id, function, address,
@@ -443,7 +443,7 @@ namespace RS08Application
                         addr  = 0;
                         count = 100;
                         len = createModbusF03Packet(auxBuffer, ClassData.MainData.modbusDeviceID, addr, count);
-                        uart.Write(auxBuffer, 0, 8);
+                        uart.Write(auxBuffer, 0, len);
                         waitSerialBytesTimeout(uart, 10);
                         len = uart.Read(auxBuffer, 0, auxBuffer.Length);
                         if (len == 0)
@@ -461,7 +461,7 @@ namespace RS08Application
                         addr  = 100;
                         count = 40;
                         len = createModbusF03Packet(auxBuffer, ClassData.MainData.modbusDeviceID, addr, count);
-                        uart.Write(auxBuffer, 0, 8);
+                        uart.Write(auxBuffer, 0, len);
                         waitSerialBytesTimeout(uart, 10);
                         len = uart.Read(auxBuffer, 0, auxBuffer.Length);
                         if (len == 0)
