@@ -286,17 +286,14 @@ namespace RS08Application
                 return;
             }
 
-            values[1] = (ushort)cbFaseTCA.SelectedIndex;
             // Any index above 0 is stored as 1 (INVERTE), and 0 or -1 with no selection is
             // stored as 0 (NORMAL).
             if (cbFaseTCA.SelectedIndex >= 1) values[1] = 1;
             else values[1] = 0;
 
-            values[2] = (ushort)cbFaseTCB.SelectedIndex;
             if (cbFaseTCB.SelectedIndex >= 1) values[2] = 1;
             else values[2] = 0;
 
-            values[3] = (ushort)cbFaseTCC.SelectedIndex;
             if (cbFaseTCC.SelectedIndex >= 1) values[3] = 1;
             else values[3] = 0;
 
